@@ -1,0 +1,79 @@
+using UnityEngine;
+
+/// <summary>
+/// The person walks, then runs after the shot; the level fails if this object gets within 3 units
+/// of the destination.
+/// </summary>
+public class Level6 : MonoBehaviour
+{
+
+    public GameObject person1;
+
+    public GameObject destination;
+    public float distance;
+
+    /// <summary>
+    /// delay is never set here, so it starts at its Inspector value, 0 by default, and the run then
+    /// begins at once.
+    /// </summary>
+    public float delay;
+
+    public float timerdelay;
+
+    public static bool escape;
+    public GameObject zoom;
+
+
+
+    void Start()
+    {
+        timerdelay = 0.5f;
+                escape = false;
+                // Polled every 0.5 s after a 1 s start delay.
+                InvokeRepeating("_Update", 1f, 0.5f);
+
+        person1.GetComponent<Animation>().Play("walk");
+    }
+
+     void _Update()
+    {
+      
+
+            distance = Vector3.Distance(destination.transform.position, transform.position);
+
+            if (Gun.shot == true)
+            {
+                if (delay > 0)
+                {
+                    delay -= Time.deltaTime;
+                }
+
+                if (delay <= 0)
+                {
+                    person1.GetComponent<Animation>().Play("run");
+                    person1.GetComponent<BezierMover>().speed = 3f;
+                }
+
+            }
+
+
+            if (distance < 3)
+            {
+                escape = true;
+                LevelFailed();
+            }
+
+            // Thirty points completes this level.
+            if (General.score >= 30)
+            {
+                GuiScript.completed = true;
+            }
+        
+    }
+
+    void LevelFailed()
+    {
+        GuiScript.failed = true;
+        GuiScript.Instance.FailFuction();
+    }
+}
