@@ -73,6 +73,17 @@ public class GuiScript : MonoBehaviour
 		currentlevelno = SceneManager.GetActiveScene().buildIndex;
 	}
 
+	//Checks the mission's flags every frame: the completion once, the failure while it holds
+	void Update()
+	{
+		if (completed && !completeonce)
+		{
+			completeonce = true;
+			ComlpleteFuction();
+		}
+		FailFuction();
+	}
+
     //Action camera deactive
     public void ActionCameraActive()
 	{
