@@ -67,8 +67,8 @@ public class DailyBonus : MonoBehaviour {
 		System.DateTime newHr = System.DateTime.Now;
 		System.TimeSpan NewmyTimer = newHr.Subtract (oldHr);
 
-		// Only the Hours component is used, so an elapsed time of a day or more wraps around.
-		if (((hrs - NewmyTimer.Hours > 0))) {
+		// Decided on the whole elapsed hours, so a day or more past also lets the wheel spin.
+		if (((hrs - (int)NewmyTimer.TotalHours > 0))) {
 			// Shows hrs, minsHrs and secs minus the elapsed parts; 3h 10m 5s elapsed shows 8 : 49
 			// : 55.
 			hrstime.text = (hrs - NewmyTimer.Hours).ToString () + " : " + (minsHrs - NewmyTimer.Minutes).ToString () + " : " + (secs - NewmyTimer.Seconds).ToString ();
@@ -89,8 +89,8 @@ public class DailyBonus : MonoBehaviour {
 
 		System.TimeSpan myTimer = newDateTime.Subtract (oldDateTime);
 
-		// Minutes component only, so the hours field of the elapsed time is ignored.
-		if ((mins - myTimer.Minutes) >= 0) {
+		// Decided on the whole elapsed minutes, so an hour or more past hides the countdown.
+		if ((mins - (int)myTimer.TotalMinutes) >= 0) {
 			time.text = (mins - myTimer.Minutes).ToString ()  + " : " + (secs - myTimer.Seconds).ToString ();
 		} else {
 			time.gameObject.SetActive (false);

@@ -21,22 +21,13 @@ public class FreePanelScript : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The reward block runs twice, so one press adds 20 cash while the text says 10.
+	/// Grants 10 cash with a 60-second cooldown.
 	/// </summary>
 	public void staticadd(){
 		
 		buttonSound.GetComponent<AudioSource> ().Play ();
 		PlayerPrefs.SetInt ("cash", PlayerPrefs.GetInt ("cash") + 10);  //FreemoneyGiven
 		// Sets a 60-second cooldown for this reward.
-		PlayerPrefs.SetFloat ("statictimer", 60f);
-
-		CashRewarded_Panel.SetActive (true);
-
-
-
-		RewardGiven.text = "You Have Been Rewarded 10$ Cash !!!";
-
-		PlayerPrefs.SetInt ("cash", PlayerPrefs.GetInt ("cash") + 10);  //FreemoneyGiven
 		PlayerPrefs.SetFloat ("statictimer", 60f);
 
 		CashRewarded_Panel.SetActive (true);

@@ -167,6 +167,8 @@ public class IAPManager : MonoBehaviour , IStoreListener
 			PlayerPrefs.SetInt("Level16",1);
 			PlayerPrefs.SetInt("Level17",1);
 			PlayerPrefs.SetInt("Level18",1);
+			PlayerPrefs.SetInt("Level19",1);
+			PlayerPrefs.SetInt("Level20",1);
 
 		}
 		//If the purchased product matches cash500 product

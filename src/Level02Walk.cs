@@ -18,8 +18,7 @@ public class Level02Walk : MonoBehaviour {
     void Start(){
         timerdelay = 0.5f;
                 escape = false;
-                // Polled every 0.5 s after a 1 s start delay, so Time.deltaTime below is a single
-                // frame's time, not the 0.5 s between calls.
+                // Polled every 0.5 s after a 1 s start delay.
                 InvokeRepeating("_Update", 1f, 0.5f);
 	}
 	
@@ -46,11 +45,10 @@ public class Level02Walk : MonoBehaviour {
 
             if (Gun.shot == true)
             {
-                // Each call removes one frame's deltaTime, so the 0.5 s delay takes many polls to
-                // run out, not 0.5 s.
+                // Each call removes the 0.5 s between polls.
                 if (timerdelay > 0)
                 {
-                    timerdelay -= Time.deltaTime;
+                    timerdelay -= 0.5f;
                 }
 
                 if (timerdelay <= 0)

@@ -45,7 +45,7 @@ public class Level6 : MonoBehaviour
             {
                 if (delay > 0)
                 {
-                    delay -= Time.deltaTime;
+                    delay -= 0.5f;
                 }
 
                 if (delay <= 0)

@@ -34,9 +34,8 @@ public class Level7 : MonoBehaviour
             {
                 if (delay > 0)
                 {
-                    // Only one frame's deltaTime is removed per poll, so the 0.5 s delay takes far
-                    // longer than 0.5 s to run out.
-                    delay -= Time.deltaTime;
+                    // Each poll removes the 0.5 s between polls.
+                    delay -= 0.5f;
                 }
 
                 if (delay <= 0)

@@ -38,7 +38,7 @@ public class Level8 : MonoBehaviour {
             {
                 if (delay > 0)
                 {
-                    delay -= Time.deltaTime;
+                    delay -= 0.5f;
                 }
 
                 if (delay <= 0)

@@ -30,8 +30,12 @@ public class Level9a : MonoBehaviour
 
             if (target.activeInHierarchy == true && Gun.shot == true)
             {
-                // timerdelay is never reduced here, so with its start value of 0.5 this branch
-                // never runs.
+                // Each poll removes the 0.5 s between polls.
+                if (timerdelay > 0)
+                {
+                    timerdelay -= 0.5f;
+                }
+
                 if (timerdelay <= 0)
                 {
                     bike.GetComponent<BezierMover>().speed = 4f;

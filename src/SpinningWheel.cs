@@ -150,7 +150,7 @@ public class SpinningWheel : MonoBehaviour {
 					if (this.gameObject.transform.localEulerAngles.z < 221.0f) {
 
 						PlayerPrefs.SetFloat ("spintimer", 250);
-						PlayerPrefs.SetString ("PlayDate", DateTime.Now.ToString ());
+						PlayerPrefs.SetString ("timeHr", DateTime.Now.ToString ());
 						DailyBonus.LetsSpin = false;
 						spin = false;
 						Spinbutton.SetActive (false);
