@@ -1,4 +1,3 @@
-using System.Linq;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,12 +12,9 @@ public class MenuTests : Scene
 		GuiScript.nextbool = false;
 	}
 
-	void Menu()
+	void OpenMenu()
 	{
-		menu = Make<MainMenuScript>();
-		menu.buttons = Enumerable.Range(1, 20).Select(i => At(0, 0, "Mission" + i)).ToArray();
-		foreach (GameObject button in menu.buttons) button.AddComponent<Image>();
-		Loop.Blank(menu);
+		menu = Menu();
 		Loop.Frame();
 	}
 
@@ -27,7 +23,7 @@ public class MenuTests : Scene
 	{
 		PlayerPrefs.SetInt("FreeScore", 70);
 		PlayerPrefs.SetFloat("Timer", 95f);
-		Menu();
+		OpenMenu();
 		Assert.NotEqual("", PlayerPrefs.GetString("timeHr"));
 		Assert.Equal(1, PlayerPrefs.GetInt("firsttimer"));
 
@@ -74,7 +70,7 @@ public class MenuTests : Scene
 	{
 		PlayerPrefs.SetInt("firsttimer", 1);
 		PlayerPrefs.SetFloat("statictimer", 5f);
-		Menu();
+		OpenMenu();
 		Assert.True(PlayerPrefs.GetFloat("statictimer") < 5f);
 		Assert.Equal("", PlayerPrefs.GetString("timeHr"));
 	}
@@ -82,7 +78,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void ModesStepBetweenOneAndThreeAndGunsBackFollowsTheMode()
 	{
-		Menu();
+		OpenMenu();
 		menu.modenext();
 		menu.modenext();
 		menu.modeback();
@@ -107,7 +103,7 @@ public class MenuTests : Scene
 	[Fact]
 	public void MenuMissions()
 	{
-		Menu();
+		OpenMenu();
 		Assert.False(menu.LevelPLaytButton.activeSelf);
 		menu.LevelCounternext();
 		Loop.Frame();
@@ -140,7 +136,7 @@ public class MenuTests : Scene
 	public void EveryMissionMapsToItsSceneAndTheCounterStaysWithinOneToTwenty()
 	{
 		for (int i = 2; i <= 20; i++) PlayerPrefs.SetInt("Level" + i, 1);
-		Menu();
+		OpenMenu();
 		int[] scenes = new int[21];
 		for (int mission = 1; mission <= 21; mission++)
 		{
@@ -160,7 +156,7 @@ public class MenuTests : Scene
 	public void ComingBackWithNextOpensTheMissionListOnce()
 	{
 		GuiScript.nextbool = true;
-		Menu();
+		OpenMenu();
 		Assert.True(menu.LevelsUI.activeSelf);
 		menu.backtomode();
 		Loop.Frame();

@@ -7,15 +7,6 @@ public class RewardTests : Scene
 {
 	static string HoursAgo(double hours) => DateTime.Now.AddHours(-hours).ToString();
 
-	MainMenuScript Menu()
-	{
-		MainMenuScript menu = Make<MainMenuScript>();
-		menu.buttons = new GameObject[20];
-		for (int i = 0; i < 20; i++) (menu.buttons[i] = At(0, 0)).AddComponent<UnityEngine.UI.Image>();
-		Loop.Blank(menu);
-		return menu;
-	}
-
 	[Fact]
 	public void FreeCashAndCooldowns()
 	{

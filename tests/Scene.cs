@@ -44,6 +44,16 @@ public abstract class Scene
 
 	protected static float Speed(GameObject walker) => walker.GetComponent<BezierMover>().speed;
 
+	// The main menu with its twenty mission buttons
+	protected static MainMenuScript Menu()
+	{
+		MainMenuScript menu = Make<MainMenuScript>();
+		menu.buttons = new GameObject[20];
+		for (int i = 0; i < 20; i++) (menu.buttons[i] = At(0, 0, "Mission" + (i + 1))).AddComponent<UnityEngine.UI.Image>();
+		Loop.Blank(menu);
+		return menu;
+	}
+
 	// The player with the gun, the HUD and the mission's GuiScript, result screens hidden
 	protected void Mission(int scene)
 	{

@@ -1,7 +1,6 @@
 // Stand-in for Unity's engine, not Unity itself: the built-in components the game's scripts read,
 // sphere colliders with a ray test (no other physics), and a NavMeshAgent that walks straight to its
 // destination. Nothing is drawn or played.
-using System.Linq;
 using StandIn;
 
 namespace UnityEngine
