@@ -20,7 +20,6 @@ public class Attackers : MonoBehaviour
 	void Start()
 	{
 		attack = false;
-		fireTimer = 0;
 		Target = GameObject.FindGameObjectWithTag("Player");
 	}
 

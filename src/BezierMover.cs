@@ -21,7 +21,6 @@ public class BezierMover : MonoBehaviour
 		{
 			path[i] = PointAt(i / (float)samples);
 		}
-		next = 0;
 	}
 
 	void Update()

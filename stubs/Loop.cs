@@ -42,11 +42,8 @@ namespace StandIn
 		// An empty world on the given scene: no objects, timers or saved preferences, time running
 		public static void Reset(int sceneIndex = 0)
 		{
-			foreach (GameObject o in objects.ToList()) End(o);
-			objects.Clear();
+			EndScene();
 			doomed.Clear();
-			timers.Clear();
-			touching.Clear();
 			PlayerPrefs.DeleteAll();
 			AndroidJavaObject.calls.Clear();
 			Time.timeScale = 1f;
@@ -98,11 +95,17 @@ namespace StandIn
 			doomed.Clear();
 			if (loading)
 			{
-				foreach (GameObject o in objects.ToList()) End(o);
-				timers.Clear();
-				touching.Clear();
+				EndScene();
 				loading = false;
 			}
+		}
+
+		// Ends every object of the scene with its timers and contacts
+		static void EndScene()
+		{
+			foreach (GameObject o in objects.ToList()) End(o);
+			timers.Clear();
+			touching.Clear();
 		}
 
 		// Adds a blank object to each unassigned public GameObject, Text, Image or Button field
