@@ -33,8 +33,7 @@ public class Level12 : MonoBehaviour
      void _Update()
     {
        
-            // Measured from this object, not from Target, to destination.
-            distance = Vector3.Distance(destination.transform.position, transform.position);
+            distance = Vector3.Distance(destination.transform.position, Target.transform.position);
 
             // The Target is only sped up while it is active, so the shot has no effect on it until
             // the stop trigger has shown it.

@@ -94,6 +94,7 @@ public class Level14First : MonoBehaviour {
         {
             Debug.Log("over");
             car.SetActive(false);
+            escape = true;
             LevelFailed();
         }
 	}

@@ -13,8 +13,7 @@ public class Level6 : MonoBehaviour
     public float distance;
 
     /// <summary>
-    /// delay is never set here, so it starts at its Inspector value, 0 by default, and the run then
-    /// begins at once.
+    /// Not read by the poll: the run after the shot waits out timerdelay, which Start sets.
     /// </summary>
     public float delay;
 
@@ -43,12 +42,12 @@ public class Level6 : MonoBehaviour
 
             if (Gun.shot == true)
             {
-                if (delay > 0)
+                if (timerdelay > 0)
                 {
-                    delay -= 0.5f;
+                    timerdelay -= 0.5f;
                 }
 
-                if (delay <= 0)
+                if (timerdelay <= 0)
                 {
                     person1.GetComponent<Animation>().Play("run");
                     person1.GetComponent<BezierMover>().speed = 3f;

@@ -10,7 +10,7 @@ public class Level8 : MonoBehaviour {
     public GameObject destination;
 
     /// <summary>
-    /// delay is never set in Start, so it keeps its Inspector value.
+    /// Not read by the poll: the speed-up after the shot waits out timerdelay, which Start sets.
     /// </summary>
     public float delay;
     public float distance;
@@ -36,12 +36,12 @@ public class Level8 : MonoBehaviour {
 
             if (Gun.shot == true)
             {
-                if (delay > 0)
+                if (timerdelay > 0)
                 {
-                    delay -= 0.5f;
+                    timerdelay -= 0.5f;
                 }
 
-                if (delay <= 0)
+                if (timerdelay <= 0)
                 {
                     person1.GetComponent<BezierMover>().speed = 2f;
                 }

@@ -189,28 +189,39 @@ public class FleeingTargetTests : Scene
 	}
 
 	[Fact]
-	public void TheRunnersSpeedUpAfterTheirDelayAndEscapeNearTheDestination()
+	public void TheRunnersSpeedUpAtThePollAfterTheShotWhateverTheInspectorDelay()
 	{
 		Mission(10);
 		Level6 level6 = Make<Level6>();
 		level6.person1 = Walker(0, 0, 0, 100);
 		level6.destination = At(0, 50);
-		level6.delay = 0.5f;
+		level6.delay = 5f;
 		Level8 level8 = Make<Level8>();
 		level8.person1 = Walker(0, 0, 0, 100);
 		level8.destination = At(0, 50);
-		level8.delay = 0.5f;
+		level8.delay = 5f;
 		Loop.Run(1.1f);
 		Assert.True(Playing(level8.person1, "run"));
 		Gun.shot = true;
-		Loop.Run(1f);
+		Loop.Run(0.5f);
 		Assert.Equal(3f, Speed(level6.person1));
 		Assert.Equal(2f, Speed(level8.person1));
 		Assert.True(Playing(level6.person1, "run"));
+	}
 
+	[Fact]
+	public void TheRunnersEscapeNearTheDestination()
+	{
+		Mission(10);
+		Level6 level6 = Make<Level6>();
+		level6.person1 = Walker(0, 0, 0, 100);
+		level6.destination = At(0, 50);
+		Level8 level8 = Make<Level8>();
+		level8.person1 = Walker(0, 0, 0, 100);
+		level8.destination = At(0, 50);
 		level6.transform.position = new Vector3(0f, 0f, 48f);
 		level8.transform.position = new Vector3(0f, 0f, 48f);
-		Loop.Run(0.5f);
+		Loop.Run(1.1f);
 		Assert.True(Level6.escape);
 		Assert.True(Level8.escape);
 		Loop.Run(0.3f);
@@ -250,8 +261,7 @@ public class FleeingTargetTests : Scene
 		Assert.True(bike.GetComponent<Rigidbody>().useGravity);
 	}
 
-	[Fact]
-	public void AtTheStopTheCarLetsOutTheTargetWhoEscapesAtTheDestination()
+	Level12 CarToTheStop()
 	{
 		Mission(17);
 		GameObject car = Walker(0, 0, 0, 20);
@@ -261,21 +271,33 @@ public class FleeingTargetTests : Scene
 		level.Dummy = At(0, 0);
 		level.Target = Walker(0, 20, 0, 40);
 		level.Target.SetActive(false);
-		level.destination = At(0, 60);
+		level.destination = At(0, 40);
 		Trigger("stop", 0, 10);
+		return level;
+	}
+
+	[Fact]
+	public void AtTheStopTheCarLetsOutTheTargetWhoRunsAfterTheShot()
+	{
+		Level12 level = CarToTheStop();
 		Loop.Run(3f);
-		Assert.False(car.GetComponent<BezierMover>().enabled);
+		Assert.False(level.car.GetComponent<BezierMover>().enabled);
 		Assert.False(level.Dummy.activeSelf);
 		Assert.True(level.Target.activeSelf);
 		Assert.Equal(2f, Speed(level.Target));
 		Gun.shot = true;
 		Loop.Run(0.5f);
 		Assert.True(Playing(level.Target, "run"));
+	}
 
-		car.transform.position = new Vector3(0f, 0f, 59.5f);
-		Loop.Run(0.5f);
-		Assert.True(Level12.escape);
+	[Fact]
+	public void TheTargetLetOutAtTheStopFailsMission17AtTheDestination()
+	{
+		Level12 level = CarToTheStop();
+		Assert.True(Loop.RunUntil(() => Level12.escape, 20f));
 		Assert.False(level.Target.activeSelf);
+		Loop.Run(0.3f);
+		Assert.True(gui.FailUI.activeSelf);
 	}
 
 	[Fact]
@@ -315,6 +337,23 @@ public class FleeingTargetTests : Scene
 		Assert.True(Loop.RunUntil(() => !first.target.activeSelf, 5f));
 		Assert.True(first.dummy.activeSelf);
 		Assert.True(Loop.RunUntil(() => Level14First.escape, 15f));
+		Loop.Run(0.3f);
+		Assert.True(gui.FailUI.activeSelf);
+	}
+
+	[Fact]
+	public void TheFirstCarFailsMission19AtTheOverTrigger()
+	{
+		Mission(19);
+		Level14First first = Walker(0, 0, 0, 100).AddComponent<Level14First>();
+		first.car = first.gameObject;
+		first.carpoint = At(0, 0);
+		first.target = At(50, 0);
+		first.endpoint = At(0, 500);
+		Loop.Blank(first);
+		Trigger("over", 0, 20);
+		Assert.True(Loop.RunUntil(() => !first.car.activeSelf, 10f));
+		Assert.True(Level14First.escape);
 		Loop.Run(0.3f);
 		Assert.True(gui.FailUI.activeSelf);
 	}
