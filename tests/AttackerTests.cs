@@ -139,6 +139,29 @@ public class AttackerTests : Scene
 	}
 
 	[Fact]
+	public void OnceAGuardInRangeAttacksNoGuardWalksOn()
+	{
+		Mission(16);
+		At(0, 0, "Destination").tag = "destination";
+		Level11 level = Make<Level11>();
+		GameObject bullet = Bullet(0f);
+		GameObject[] guards = new GameObject[6];
+		for (int i = 0; i < 6; i++)
+		{
+			guards[i] = Enemy(i * 5, 100, i == 1 ? 90f : 20f, bullet);
+			foreach (Behaviour part in new Behaviour[] { guards[i].GetComponent<Attackers>(), guards[i].GetComponent<NavMeshAgent>(), guards[i].GetComponent<Mover>() }) part.enabled = false;
+			typeof(Level11).GetField("enemy" + (i + 1)).SetValue(level, guards[i]);
+		}
+		Loop.Frame();
+		Gun.shot = true;
+		Assert.True(Loop.RunUntil(() => Attackers.attack, 20f));
+		Loop.Frame();
+		Vector3[] halted = guards.Select(guard => guard.transform.position).ToArray();
+		Loop.Run(2f);
+		Assert.Equal(halted, guards.Select(guard => guard.transform.position).ToArray());
+	}
+
+	[Fact]
 	public void KillCountersCompleteTheirMissionsAndAnEmptyHealthBarFailsOne()
 	{
 		Mission(9);

@@ -90,6 +90,9 @@ namespace UnityEngine.AI
 			return true;
 		}
 
+		// Switched off and on again, the agent has lost its path and stands until SetDestination
+		void OnEnable() => moving = false;
+
 		void Update()
 		{
 			if (moving) transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
