@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The player's rifle: the fire button shoots along the gun's forward and damages the DamageManager
-/// it is aimed at; the zoom button toggles the scope.
+/// The player's rifle: the fire button shoots along the gun's forward, damages the DamageManager
+/// it is aimed at and leaves the scene's bullet where the shot lands; the zoom button toggles the scope.
 /// </summary>
 public class Gun : MonoBehaviour
 {
@@ -16,6 +16,9 @@ public class Gun : MonoBehaviour
 	public float damage = 100f;
 	public float range = 1000f;
 
+	//The scene's bullet prefab, tagged "Bullet"; none leaves a shot without a bullet
+	public GameObject bullet;
+
 	//Fire button
 	public void Fire()
 	{
@@ -27,6 +30,10 @@ public class Gun : MonoBehaviour
 			if (target != null)
 			{
 				target.ApplyDamage(damage);
+			}
+			if (bullet != null)
+			{
+				Instantiate(bullet, hit.point, transform.rotation);
 			}
 		}
 	}

@@ -27,6 +27,16 @@ public class AttackerTests : Scene
 		return Loop.Prefab(bullet);
 	}
 
+	// The scene's bullet for the player's gun
+	static GameObject PlayersBullet()
+	{
+		GameObject bullet = new GameObject("PlayersBullet") { tag = "Bullet" };
+		SphereCollider sphere = bullet.AddComponent<SphereCollider>();
+		sphere.isTrigger = true;
+		sphere.radius = 0.2f;
+		return Loop.Prefab(bullet);
+	}
+
 	// An enemy that walks to the destination and shoots back
 	static GameObject Enemy(float x, float z, float reach, GameObject bullet)
 	{
@@ -232,9 +242,10 @@ public class AttackerTests : Scene
 		sniper.rayCastEmitter = sniper.transform;
 		sniper.bullet = Bullet(0f);
 		Loop.Blank(sniper);
+		gun.bullet = PlayersBullet();
 		Loop.Run(1f);
 		Assert.False(AttackersSniper.escape);
-		player.transform.position = new Vector3(0f, 0f, 18f);
+		gun.Fire();
 		Loop.Frame();
 		Assert.True(AttackersSniper.escape);
 		Assert.True(sniper.enemy.GetComponent<Animation>().IsPlaying("FireGun"));
@@ -247,6 +258,8 @@ public class AttackerTests : Scene
 	[Fact]
 	public void APlayersBulletKillsAnEnemyWithEnemyHealth()
 	{
+		Mission(3);
+		gun.bullet = PlayersBullet();
 		GameObject enemy = At(0, 10, "Enemy");
 		enemy.AddComponent<SphereCollider>();
 		EnemyHealth health = enemy.AddComponent<EnemyHealth>();
@@ -255,9 +268,7 @@ public class AttackerTests : Scene
 		stone.AddComponent<SphereCollider>().isTrigger = true;
 		Loop.Frame();
 		Assert.True(enemy);
-		GameObject bullet = At(0, 10);
-		bullet.tag = "Bullet";
-		bullet.AddComponent<SphereCollider>().isTrigger = true;
+		gun.Fire();
 		Loop.Frame();
 		Assert.False(enemy);
 		Assert.Equal(killed + 1, EnemyHealth.counter);
