@@ -55,6 +55,13 @@ public class AttackerTests : Scene
 		return enemy;
 	}
 
+	// An enemy as a mission holds it until the shot wakes it: not shooting, not walking
+	static GameObject Asleep(GameObject enemy)
+	{
+		foreach (Behaviour part in new Behaviour[] { enemy.GetComponent<Attackers>(), enemy.GetComponent<NavMeshAgent>(), enemy.GetComponent<Mover>() }) part.enabled = false;
+		return enemy;
+	}
+
 	[Fact]
 	public void AttackersAndSurvival()
 	{
@@ -123,8 +130,7 @@ public class AttackerTests : Scene
 		{
 			foreach (var field in level.GetType().GetFields().Where(f => f.Name.StartsWith("enemy")))
 			{
-				GameObject enemy = Enemy(0, 100, 20f, bullet);
-				foreach (Behaviour part in new Behaviour[] { enemy.GetComponent<Attackers>(), enemy.GetComponent<NavMeshAgent>(), enemy.GetComponent<Mover>() }) part.enabled = false;
+				GameObject enemy = Asleep(Enemy(0, 100, 20f, bullet));
 				field.SetValue(level, enemy);
 			}
 		}
@@ -158,8 +164,7 @@ public class AttackerTests : Scene
 		GameObject[] guards = new GameObject[6];
 		for (int i = 0; i < 6; i++)
 		{
-			guards[i] = Enemy(i * 5, 100, i == 1 ? 90f : 20f, bullet);
-			foreach (Behaviour part in new Behaviour[] { guards[i].GetComponent<Attackers>(), guards[i].GetComponent<NavMeshAgent>(), guards[i].GetComponent<Mover>() }) part.enabled = false;
+			guards[i] = Asleep(Enemy(i * 5, 100, i == 1 ? 90f : 20f, bullet));
 			typeof(Level11).GetField("enemy" + (i + 1)).SetValue(level, guards[i]);
 		}
 		Loop.Frame();

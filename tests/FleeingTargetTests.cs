@@ -188,18 +188,24 @@ public class FleeingTargetTests : Scene
 		Assert.True(Level7.escape);
 	}
 
-	[Fact]
-	public void TheRunnersSpeedUpAtThePollAfterTheShotWhateverTheInspectorDelay()
+	// Mission 10's two runners, 50 units from their destination
+	(Level6, Level8) Runners()
 	{
 		Mission(10);
 		Level6 level6 = Make<Level6>();
 		level6.person1 = Walker(0, 0, 0, 100);
 		level6.destination = At(0, 50);
-		level6.delay = 5f;
 		Level8 level8 = Make<Level8>();
 		level8.person1 = Walker(0, 0, 0, 100);
 		level8.destination = At(0, 50);
-		level8.delay = 5f;
+		return (level6, level8);
+	}
+
+	[Fact]
+	public void TheRunnersSpeedUpAtThePollAfterTheShotWhateverTheInspectorDelay()
+	{
+		(Level6 level6, Level8 level8) = Runners();
+		level6.delay = level8.delay = 5f;
 		Loop.Run(1.1f);
 		Assert.True(Playing(level8.person1, "run"));
 		Gun.shot = true;
@@ -212,13 +218,7 @@ public class FleeingTargetTests : Scene
 	[Fact]
 	public void TheRunnersEscapeNearTheDestination()
 	{
-		Mission(10);
-		Level6 level6 = Make<Level6>();
-		level6.person1 = Walker(0, 0, 0, 100);
-		level6.destination = At(0, 50);
-		Level8 level8 = Make<Level8>();
-		level8.person1 = Walker(0, 0, 0, 100);
-		level8.destination = At(0, 50);
+		(Level6 level6, Level8 level8) = Runners();
 		level6.transform.position = new Vector3(0f, 0f, 48f);
 		level8.transform.position = new Vector3(0f, 0f, 48f);
 		Loop.Run(1.1f);
