@@ -27,16 +27,6 @@ public class AttackerTests : Scene
 		return Loop.Prefab(bullet);
 	}
 
-	// The scene's bullet for the player's gun
-	static GameObject PlayersBullet()
-	{
-		GameObject bullet = new GameObject("PlayersBullet") { tag = "Bullet" };
-		SphereCollider sphere = bullet.AddComponent<SphereCollider>();
-		sphere.isTrigger = true;
-		sphere.radius = 0.2f;
-		return Loop.Prefab(bullet);
-	}
-
 	// An enemy that walks to the destination and shoots back
 	static GameObject Enemy(float x, float z, float reach, GameObject bullet)
 	{

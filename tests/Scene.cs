@@ -74,6 +74,16 @@ public abstract class Scene
 		general.timegiven.SetActive(false);
 	}
 
+	// The scene's bullet for the player's gun, on the Ignore Raycast layer
+	protected static GameObject PlayersBullet()
+	{
+		GameObject bullet = new GameObject("PlayersBullet") { tag = "Bullet", layer = 2 };
+		SphereCollider sphere = bullet.AddComponent<SphereCollider>();
+		sphere.isTrigger = true;
+		sphere.radius = 0.2f;
+		return Loop.Prefab(bullet);
+	}
+
 	// Aims at the target and fires until it falls
 	protected void Kill(GameObject target)
 	{

@@ -10,6 +10,7 @@ public class ShootingTests : Scene
 	public void Shooting()
 	{
 		Mission(3);
+		gun.bullet = PlayersBullet();
 		GameObject target = Walker(0, 40, 0, 80);
 		Loop.Frame();
 		Assert.False(Gun.shot);

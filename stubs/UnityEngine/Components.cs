@@ -55,7 +55,8 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest sphere the ray enters; one that holds the origin is not hit, as in Unity
+		// The nearest sphere the ray enters; one that holds the origin is not hit, nor one on the
+		// Ignore Raycast layer (2), which Unity's default layer mask leaves out
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default;
@@ -65,7 +66,7 @@ namespace UnityEngine
 				Vector3 to = sphere.Centre - origin;
 				float along = Vector3.Dot(to, dir);
 				float gap = sphere.radius * sphere.radius - (Vector3.Dot(to, to) - along * along);
-				if (to.magnitude <= sphere.radius || gap < 0f) continue;
+				if (sphere.gameObject.layer == 2 || to.magnitude <= sphere.radius || gap < 0f) continue;
 				float distance = along - System.MathF.Sqrt(gap);
 				if (distance < 0f || distance > maxDistance || (hitInfo.collider != null && distance >= hitInfo.distance)) continue;
 				hitInfo = new RaycastHit { collider = sphere, distance = distance, point = origin + dir * distance };

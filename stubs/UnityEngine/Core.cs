@@ -33,6 +33,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		public string tag = "Untagged";
+		public int layer;
 		public Transform transform { get; }
 		internal readonly List<Component> components = new List<Component>();
 		internal bool prefab;
@@ -80,7 +81,7 @@ namespace UnityEngine
 		// Copies every component; references to the original or its components point at the copy
 		internal GameObject Clone(Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = new GameObject(name + "(Clone)") { tag = tag, active = active };
+			GameObject copy = new GameObject(name + "(Clone)") { tag = tag, layer = layer, active = active };
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			foreach (Component c in components.Where(c => !(c is Transform)))
