@@ -21,10 +21,10 @@ public class Bike : MonoBehaviour {
 		tire2.transform.Rotate(8,0,0);
 		if (General.score >= 10) {
 			
-			// Score of 10 or more repeats this every frame, so another Rigidbody is added each
-			// frame.
+			// Score of 10 or more repeats this every frame; the Rigidbody is added only once.
 			bike.GetComponent<BezierMover> ().enabled = false;
-			bike.AddComponent<Rigidbody> ();
+			if (bike.GetComponent<Rigidbody> () == null)
+				bike.AddComponent<Rigidbody> ();
 			bike.GetComponent<Rigidbody> ().useGravity = true;
 		}
 	}

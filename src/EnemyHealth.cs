@@ -22,8 +22,9 @@ public class EnemyHealth : MonoBehaviour {
 
 	public void OnTriggerEnter(Collider col){
 
-		if(col.tag == "Bullet"){
-			// Default values mean a single bullet kills: 10 minus 10 is 0.
+		if(col.tag == "Bullet" && hitPoints > 0){
+			// Default values mean a single bullet kills: 10 minus 10 is 0. A dead enemy takes no
+			// more hits before it is destroyed.
 			hitPoints -= damage;
 			if(hitPoints <= 0){
 				Die();

@@ -200,6 +200,7 @@ public class GuiScript : MonoBehaviour
 			Preferences();
 
 			PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
+			cashonce = true;
 
 			Gunn.GetComponent<Gun>().Zooming = false;
             Invoke("ActionCameraActive", 2);
@@ -441,7 +442,8 @@ public class GuiScript : MonoBehaviour
     //重玩游戏
 	public void RestartButton()
 	{
-        PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
+        if (!cashonce)
+            PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
         Gunn.GetComponent<Gun>().Zooming = false;
 
         buttonsound.GetComponent<AudioSource>().Play();
@@ -469,7 +471,8 @@ public class GuiScript : MonoBehaviour
     //回主菜单
 	public void MainMenuButton()
 	{
-		PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
+		if (!cashonce)
+			PlayerPrefs.SetInt("cash", PlayerPrefs.GetInt("cash") + General.cash);
 		if (Application.loadedLevel == 2)
 		{
 			if (PlayerPrefs.GetInt("FreeScore") < General.score)

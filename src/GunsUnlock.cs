@@ -306,7 +306,7 @@ public class GunsUnlock : MonoBehaviour
 					Seletext.text = "选择";
 				}
 			}
-			if(Seletext.text == "选择")
+			if(Seletext.text == "选择" && PlayerPrefs.GetInt("gun2") == 1)
 			{
 				PlayerPrefs.SetInt("selectedgun",2);
 				Seletext.text = "点击选择";
@@ -325,7 +325,7 @@ public class GunsUnlock : MonoBehaviour
 					Seletext.text = "选择";
 				}
 			}
-			if(Seletext.text == "选择")
+			if(Seletext.text == "选择" && PlayerPrefs.GetInt("gun3") == 1)
 			{
 				PlayerPrefs.SetInt("selectedgun",3);
 				Seletext.text = "点击选择";
@@ -344,7 +344,7 @@ public class GunsUnlock : MonoBehaviour
 					Seletext.text = "选择";
 				}
 			}
-			if(Seletext.text == "选择")
+			if(Seletext.text == "选择" && PlayerPrefs.GetInt("gun4") == 1)
 			{
 				PlayerPrefs.SetInt("selectedgun",4);
 				Seletext.text = "点击选择";

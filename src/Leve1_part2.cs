@@ -29,7 +29,7 @@ public class Leve1_part2 : MonoBehaviour
                     initial += Time.deltaTime * 10;
                 }             
             }
-            if(initial == distance)
+            if(initial >= distance)
             {
                distancetraveled = initial;
             }

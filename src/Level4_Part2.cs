@@ -62,8 +62,8 @@ public class Level4_Part2 : MonoBehaviour
 			}
 		}
 
-		// An exact float match; initial can step past distance, so this may never hold.
-		if(initial == distance)
+		// initial steps past distance, so the count is recorded once it reaches it.
+		if(initial >= distance)
 		{	
 			distancetraveled = initial;
 		}

@@ -65,8 +65,8 @@ public class Level6_Part2 : MonoBehaviour
                 }
             }
 
-            // An exact float compare; initial can overshoot distance, so this may never be true.
-            if (initial == distance)
+            // initial steps past distance, so the count is recorded once it reaches it.
+            if (initial >= distance)
             {
                 distancetraveled = initial;
             }

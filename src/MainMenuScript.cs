@@ -1290,13 +1290,14 @@ public class MainMenuScript : MonoBehaviour {
 
     }
     /// <summary>
-    /// Stops at 1, so the "no mode" state 0 cannot be reached again from here.
+    /// Stops at 1, so the "no mode" state 0 cannot be reached again from here, and stays at 0
+    /// while no mode is chosen.
     /// </summary>
     public void modeback()
     {
         buttonSound.GetComponent<AudioSource>().Play();
         if (counter == 1) { counter = 1; }
-        else { counter -= 1; }
+        else if (counter > 1) { counter -= 1; }
 
     }
     public void ModeNext()
@@ -1324,7 +1325,7 @@ public class MainMenuScript : MonoBehaviour {
     {
         buttonSound.GetComponent<AudioSource>().Play();
         if (levelcounter == 1) { levelcounter = 1; }
-        else { levelcounter -= 1; }
+        else if (levelcounter > 1) { levelcounter -= 1; }
     }
 
     public void Backfrommode()

@@ -25,14 +25,13 @@ public class spawnerstatic : MonoBehaviour
 		}
 		if(timer<=0f)
 		{
-			// The integer Range excludes its max, giving indices 0 to 4, so points needs at least
-			// five entries.
-			i=Random.Range (0, 5);		
-			Instantiate (enemyspawn, points[i].transform.position, points[i].transform.rotation);
+			// The integer Range excludes its max, so every one of the points can be picked.
+			i=Random.Range (0, points.Length);		
+			GameObject enemy = Instantiate (enemyspawn, points[i].transform.position, points[i].transform.rotation);
 			timer = 5f;
 
+			enemy.GetComponent<Animation> ().Play ("RunForward");
 		}
-		enemyspawn.GetComponent<Animation> ().Play ("RunForward");
 
 	}
 }

@@ -65,7 +65,8 @@ public class AttackerTests : Scene
 		Loop.Run(0.2f);
 		GameObject enemy = GameObject.FindGameObjectWithTag("Enemy");
 		Assert.InRange(enemy.transform.position.z, 49f, 50f);
-		Assert.True(spawn.enemyspawn.GetComponent<Animation>().IsPlaying("RunForward"));
+		Assert.True(enemy.GetComponent<Animation>().IsPlaying("RunForward"));
+		Assert.False(spawn.enemyspawn.GetComponent<Animation>().IsPlaying("RunForward"));
 
 		Assert.True(Loop.RunUntil(() => PlayerHealth.health < 100f, 15f));
 		Assert.True(Attackers.attack);
@@ -206,6 +207,7 @@ public class AttackerTests : Scene
 		gui.enabled = false;
 		Loop.Run(5f);
 		Assert.Equal(0f, GameObject.FindGameObjectWithTag("Enemy").transform.position.x);
+		Assert.False(killer.GetComponent<Animation>().IsPlaying("RunForward"));
 		Assert.Equal(0, level9.counter - 1);
 		Loop.Run(30f);
 		Assert.Equal(1, level9.counter);

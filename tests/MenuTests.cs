@@ -79,6 +79,9 @@ public class MenuTests : Scene
 	public void ModesStepBetweenOneAndThreeAndGunsBackFollowsTheMode()
 	{
 		OpenMenu();
+		menu.modeback();
+		Loop.Frame();
+		Assert.False(menu.modetonext.activeSelf);
 		menu.modenext();
 		menu.modenext();
 		menu.modeback();
@@ -105,6 +108,7 @@ public class MenuTests : Scene
 	{
 		OpenMenu();
 		Assert.False(menu.LevelPLaytButton.activeSelf);
+		menu.LevelCounterPrevious();
 		menu.LevelCounternext();
 		Loop.Frame();
 		Assert.Equal("Mission 1", menu.levelname.text);

@@ -30,6 +30,8 @@ public class MissionEndTests : Scene
 		Loop.Run(0.2f);
 		Assert.True(gui.CompleteUI.activeSelf);
 		Assert.False(gui.FailUI.activeSelf);
+		gui.MainMenuButton();
+		Assert.Equal(50, PlayerPrefs.GetInt("cash"));
 	}
 
 	[Fact]
@@ -48,6 +50,8 @@ public class MissionEndTests : Scene
 		Loop.Run(0.5f);
 		Assert.True(gui.FailUI.activeSelf);
 		Assert.False(gui.CompleteUI.activeSelf);
+		Assert.Equal(20, PlayerPrefs.GetInt("cash"));
+		gui.RestartButton();
 		Assert.Equal(20, PlayerPrefs.GetInt("cash"));
 	}
 
