@@ -84,7 +84,7 @@ public class LevelTimer : MonoBehaviour {
 			{
 				if(timeronce==false)
 				{
-					bonus=(int)100;
+					bonus=100;
 					timeronce=true;
 				}
 			}
@@ -92,7 +92,7 @@ public class LevelTimer : MonoBehaviour {
 			{
 				if(timeronce==false)
 				{
-					bonus=(int)50;
+					bonus=50;
 					timeronce=true;
 				}
 			}
@@ -100,7 +100,7 @@ public class LevelTimer : MonoBehaviour {
 			{
 				if(timeronce==false)
 				{
-					bonus=(int)25;
+					bonus=25;
 					timeronce=true;
 				}
 			}

@@ -21,7 +21,7 @@ public class SpinningWheel : MonoBehaviour {
     void Start()
     {
         // The integer Range overload makes the first spin last 2, 3 or 4 seconds.
-        timer = UnityEngine.Random.Range(2, 5); ;
+        timer = UnityEngine.Random.Range(2, 5);
     }
 	void FixedUpdate () {
 	
